@@ -60,6 +60,7 @@ public partial class SmoothFollow : MonoBehaviour
 			this.transform.position = this.target.position - quaternion * Vector3.forward * this.distance;
 			Vector3 resetPosition = this.transform.position;
 			resetPosition.y = num2;
+			num4 = num2;
 			this.transform.position = resetPosition;
 		}
 		if (this.flag && this.zOffset != 0)

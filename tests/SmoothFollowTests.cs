@@ -34,11 +34,11 @@ public class SmoothFollowTests
 		Vector3 first = Frames(camera, 0f, 0f, 0f);
 		Assert.Equal(0f, first.x, 3);
 		Assert.Equal(-10f, first.z, 3);
-		Assert.Equal(5f * 2f / 60f, first.y, 3);
-		Vector3 moved = Frames(camera, 3f, 0f, 4f);
+		Assert.Equal(5f, first.y, 3);
+		Vector3 moved = Frames(camera, 3f, 1f, 4f);
 		Assert.Equal(3f, moved.x, 3);
 		Assert.Equal(-10f, moved.z, 3);
-		Assert.True(moved.y > first.y);
+		Assert.InRange(moved.y, 5.01f, 5.99f);
 		Assert.Equal(-10f, Frames(camera, 3f, 0f, 5f).z, 3);
 		// The eased step tracks the target's x on its way.
 		Vector3 easing = Frames(camera, 6f, 0f, 5f, 10);
@@ -47,7 +47,7 @@ public class SmoothFollowTests
 		Vector3 stepped = Frames(camera, 6f, 0f, 5f, 30);
 		Assert.Equal(6f, stepped.x, 3);
 		Assert.Equal(-5f, stepped.z, 3);
-		Assert.InRange(stepped.y, 3f, 5f);
+		Assert.InRange(stepped.y, 5f, 5.1f);
 	}
 
 	[Fact]
