@@ -15,14 +15,13 @@ public partial class SmoothFollow : MonoBehaviour
 		this.zRange = new Vector2(-1f, -1f);
 		this.xRange = new Vector2(-1f, -1f);
 		this.reset = true;
-		return;
 	}
 
 	public virtual void LateUpdate()
 	{
 		// Runs in LateUpdate so the target has already moved this frame; with no target the camera
 		// stays where it is.
-		if (!(UnityEngine.Object)this.target)
+		if (!this.target)
 		{
 			return;
 		}
@@ -131,36 +130,30 @@ public partial class SmoothFollow : MonoBehaviour
 			}
 			else
 			{
-				float num6 = vector3.y;
 				Vector3 vector2 = this.transform.position;
-				float num7 = vector2.y = num6;
-				Vector3 vector4 = this.transform.position = vector2;
+				vector2.y = vector3.y;
+				this.transform.position = vector2;
 				if (!this.kengdie)
 				{
-					float num8 = vector3.x;
 					Vector3 vector5 = this.transform.position;
-					float num9 = vector5.x = num8;
-					Vector3 vector6 = this.transform.position = vector5;
+					vector5.x = vector3.x;
+					this.transform.position = vector5;
 				}
 				else
 				{
-					float num10 = vector3.z;
 					Vector3 vector7 = this.transform.position;
-					float num11 = vector7.z = num10;
-					Vector3 vector8 = this.transform.position = vector7;
+					vector7.z = vector3.z;
+					this.transform.position = vector7;
 				}
 			}
 		}
 		// Height is always forced to the eased value last, overriding any y set above.
-		float num12 = num4;
 		Vector3 vector9 = this.transform.position;
-		float num13 = vector9.y = num12;
-		Vector3 vector10 = this.transform.position = vector9;
-		return;
+		vector9.y = num4;
+		this.transform.position = vector9;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 }
