@@ -25,41 +25,41 @@ public partial class SmoothFollow : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 vector = this.target.position;
+		Vector3 targetPosition = this.target.position;
 		// A range applies only when neither bound is -1; outside an active range the camera does
 		// not move at all this frame.
 		if (this.zRange.x != -1f && this.zRange.y != -1f)
 		{
-			if (vector.z < this.zRange.x || vector.z > this.zRange.y)
+			if (targetPosition.z < this.zRange.x || targetPosition.z > this.zRange.y)
 			{
 				return;
 			}
 		}
 		if (this.xRange.x != -1f && this.xRange.y != -1f)
 		{
-			if (vector.x < this.xRange.x || vector.x > this.xRange.y)
+			if (targetPosition.x < this.xRange.x || targetPosition.x > this.xRange.y)
 			{
 				return;
 			}
 		}
-		float num = this.target.eulerAngles.y;
-		float num2 = this.target.position.y + this.height;
-		float num3 = this.transform.eulerAngles.y;
-		float num4 = this.transform.position.y;
+		float targetYaw = this.target.eulerAngles.y;
+		float wantedHeight = this.target.position.y + this.height;
+		float cameraYaw = this.transform.eulerAngles.y;
+		float cameraHeight = this.transform.position.y;
 		// Damping times deltaTime is the blend fraction per frame, e.g. 2 * 0.016 = 0.032 of the
 		// gap closed each frame at 60 fps.
-		num3 = Mathf.LerpAngle(num3, num, this.rotationDamping * Time.deltaTime);
-		num4 = Mathf.Lerp(num4, num2, this.heightDamping * Time.deltaTime);
-		Quaternion quaternion = Quaternion.Euler(0f, num3, 0f);
+		cameraYaw = Mathf.LerpAngle(cameraYaw, targetYaw, this.rotationDamping * Time.deltaTime);
+		cameraHeight = Mathf.Lerp(cameraHeight, wantedHeight, this.heightDamping * Time.deltaTime);
+		Quaternion rotation = Quaternion.Euler(0f, cameraYaw, 0f);
 		// Snaps the camera behind the target at full height on the first frame so it does not ease
 		// in from its scene position.
 		if (this.reset)
 		{
 			this.reset = false;
-			this.transform.position = this.target.position - quaternion * Vector3.forward * this.distance;
+			this.transform.position = this.target.position - rotation * Vector3.forward * this.distance;
 			Vector3 resetPosition = this.transform.position;
-			resetPosition.y = num2;
-			num4 = num2;
+			resetPosition.y = wantedHeight;
+			cameraHeight = wantedHeight;
 			this.transform.position = resetPosition;
 		}
 		if (this.flag && this.zOffset != 0)
@@ -83,12 +83,12 @@ public partial class SmoothFollow : MonoBehaviour
 				this.oldCameraPos = this.transform.position;
 				this.transform.position = this.target.position;
 				this.oldPos = this.transform.position;
-				this.newCameraPos = this.transform.position - quaternion * Vector3.forward * this.distance;
-				this.newCameraPos.y = num4;
+				this.newCameraPos = this.transform.position - rotation * Vector3.forward * this.distance;
+				this.newCameraPos.y = cameraHeight;
 				// A zero zOffset jumps straight to the new spot instead of starting a lerp.
 				if (this.zOffset == 0)
 				{
-					this.transform.position = this.transform.position - quaternion * Vector3.forward * this.distance;
+					this.transform.position = this.transform.position - rotation * Vector3.forward * this.distance;
 				}
 				else
 				{
@@ -105,11 +105,11 @@ public partial class SmoothFollow : MonoBehaviour
 				this.oldCameraPos = this.transform.position;
 				this.transform.position = this.target.position;
 				this.oldPos = this.transform.position;
-				this.newCameraPos = this.transform.position - quaternion * Vector3.forward * this.distance;
-				this.newCameraPos.y = num4;
+				this.newCameraPos = this.transform.position - rotation * Vector3.forward * this.distance;
+				this.newCameraPos.y = cameraHeight;
 				if (this.zOffset == 0)
 				{
-					this.transform.position = this.transform.position - quaternion * Vector3.forward * this.distance;
+					this.transform.position = this.transform.position - rotation * Vector3.forward * this.distance;
 				}
 				else
 				{
@@ -121,36 +121,36 @@ public partial class SmoothFollow : MonoBehaviour
 		}
 		if (!stepped)
 		{
-			Vector3 vector3 = this.target.position - quaternion * Vector3.forward * this.distance;
-			vector3.y = num4;
+			Vector3 followPosition = this.target.position - rotation * Vector3.forward * this.distance;
+			followPosition.y = cameraHeight;
 			// While a step lerp runs, only its end point is moved so the lerp tracks the target.
 			if (this.flag)
 			{
-				this.newCameraPos = vector3;
+				this.newCameraPos = followPosition;
 			}
 			else
 			{
-				Vector3 vector2 = this.transform.position;
-				vector2.y = vector3.y;
-				this.transform.position = vector2;
+				Vector3 position = this.transform.position;
+				position.y = followPosition.y;
+				this.transform.position = position;
 				if (!this.kengdie)
 				{
-					Vector3 vector5 = this.transform.position;
-					vector5.x = vector3.x;
-					this.transform.position = vector5;
+					Vector3 xFollowed = this.transform.position;
+					xFollowed.x = followPosition.x;
+					this.transform.position = xFollowed;
 				}
 				else
 				{
-					Vector3 vector7 = this.transform.position;
-					vector7.z = vector3.z;
-					this.transform.position = vector7;
+					Vector3 zFollowed = this.transform.position;
+					zFollowed.z = followPosition.z;
+					this.transform.position = zFollowed;
 				}
 			}
 		}
 		// Height is always forced to the eased value last, overriding any y set above.
-		Vector3 vector9 = this.transform.position;
-		vector9.y = num4;
-		this.transform.position = vector9;
+		Vector3 finalPosition = this.transform.position;
+		finalPosition.y = cameraHeight;
+		this.transform.position = finalPosition;
 	}
 
 	public virtual void Main()
