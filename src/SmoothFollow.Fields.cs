@@ -13,8 +13,8 @@ public partial class SmoothFollow
 	public Vector2 xRange;
 	public bool reset;
 	public bool kengdie;
-	private bool flag;
-	private float count;
+	private bool stepping;
+	private float stepProgress;
 	private Vector3 oldPos;
 	private Vector3 oldCameraPos;
 	private Vector3 newCameraPos;

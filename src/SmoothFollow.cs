@@ -62,16 +62,16 @@ public partial class SmoothFollow : MonoBehaviour
 			cameraHeight = wantedHeight;
 			this.transform.position = resetPosition;
 		}
-		if (this.flag && this.zOffset != 0)
+		if (this.stepping && this.zOffset != 0)
 		{
-			// count runs from 0 to 1 over about 1 / zDamping seconds, e.g. 1 / 1.8 = 0.56 s for
+			// stepProgress runs from 0 to 1 over about 1 / zDamping seconds, e.g. 1 / 1.8 = 0.56 s for
 			// the default.
-			this.count += this.zDamping * Time.deltaTime;
-			this.transform.position = Vector3.Lerp(this.oldCameraPos, this.newCameraPos, this.count);
-			if (this.count >= 1f)
+			this.stepProgress += this.zDamping * Time.deltaTime;
+			this.transform.position = Vector3.Lerp(this.oldCameraPos, this.newCameraPos, this.stepProgress);
+			if (this.stepProgress >= 1f)
 			{
-				this.flag = false;
-				this.count = 0;
+				this.stepping = false;
+				this.stepProgress = 0;
 			}
 		}
 		if (this.kengdie)
@@ -93,7 +93,7 @@ public partial class SmoothFollow : MonoBehaviour
 				else
 				{
 					this.transform.position = this.oldCameraPos;
-					this.flag = true;
+					this.stepping = true;
 				}
 			}
 		}
@@ -114,7 +114,7 @@ public partial class SmoothFollow : MonoBehaviour
 				else
 				{
 					this.transform.position = this.oldCameraPos;
-					this.flag = true;
+					this.stepping = true;
 				}
 				stepped = true;
 			}
@@ -124,7 +124,7 @@ public partial class SmoothFollow : MonoBehaviour
 			Vector3 followPosition = this.target.position - rotation * Vector3.forward * this.distance;
 			followPosition.y = cameraHeight;
 			// While a step lerp runs, only its end point is moved so the lerp tracks the target.
-			if (this.flag)
+			if (this.stepping)
 			{
 				this.newCameraPos = followPosition;
 			}
